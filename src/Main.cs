@@ -43,6 +43,8 @@ namespace DBManager
         {
             frmSplash splash = new frmSplash();
             splash.ShowDialog();
+            // Under Mono a modal form that hides itself, as the splash does, leaves this form disabled.
+            Enabled = true;
         }
 
         #region Events
@@ -230,7 +232,7 @@ namespace DBManager
                     // Server and user are saved only after a successful upload. The password is
                     // never saved.
                     Properties.Settings.Default.PropertyValues["FtpServer"].PropertyValue = txtFtpServer.Text;
-                    Properties.Settings.Default.PropertyValues["FtpUSer"].PropertyValue = txtUser.Text;
+                    Properties.Settings.Default.PropertyValues["FtpUser"].PropertyValue = txtUser.Text;
                     Properties.Settings.Default.Save();
                 }
                 gifBox1.Stop();
@@ -422,9 +424,10 @@ namespace DBManager
             DB = SQL;
             DB.ServerNotLocal += new SQLManager.CountinueOnServerNotLocalDelegate(DB_ServerNotLocal);
             // The application exits if the user declines to continue with a non-local server at
-            // login.
+            // login. Environment.Exit, because under Mono the login's modal loop swallows the quit
+            // message of Application.Exit and the program hangs.
             if (!DB.ContinueOnServerLocal("Login"))
-                Application.Exit();
+                Environment.Exit(0);
         }
         #endregion
         private void SetImages()
