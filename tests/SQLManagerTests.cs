@@ -111,9 +111,12 @@ namespace DBManager.Tests
         [Fact]
         public void BackUp_and_Restore_report_the_server_error()
         {
-            Assert.False(_DB.BackUp(Path.Combine(_Folder, "nao-existe", "escola.bak")));
-            Assert.False(_DB.Restore(Script("SELECT 1")));
+            string missing = Path.Combine(_Folder, "nao-existe", "escola.bak"), script = Script("SELECT 1");
+            Assert.False(_DB.BackUp(missing));
+            Assert.False(_DB.Restore(script));
             Assert.Equal(2, _Errors.Count);
+            Assert.Contains(missing, _Errors[0]);
+            Assert.Contains(script, _Errors[1]);
         }
 
         [Fact]

@@ -67,7 +67,7 @@ class TdsSession(Stream stream, string dataFolder, string user, string password)
                     default: return;
                 }
             }
-            catch (Exception ex) when (ex is not IOException)
+            catch (Exception ex)
             {
                 Error(w, 50000, 16, ex.Message);
                 Done(w, 0x02, 0);
