@@ -51,10 +51,9 @@ namespace DBManager
         }
 
         /// <summary>
-        /// Shared by all instances: GetLineWithValue always works on the line most recently passed
-        /// to Parse, by any caller.
+        /// The line this parameter was parsed from; GetLineWithValue works on it.
         /// </summary>
-        private static string Line = "";
+        private string Line = "";
         /// <summary>
         /// Converte um linha em um parametro. O return nullo significa 
         /// que a linheha passada não contem nenhum parametro. Ou que 
@@ -62,8 +61,6 @@ namespace DBManager
         /// </summary>
         public static DbParameter Parse(string str)
         {
-            Line = str;
-
             if (!HaveParameters(str))
                 return null;
 
@@ -73,19 +70,27 @@ namespace DBManager
             string value = "";
             int valueint;
             DbParameter par = new DbParameter();
-            value = GetParameterValue(str, "Name");
-            par._Name = value;
-            value = GetParameterValue(str, "Value");
-            par.Value = value;
-            value = GetParameterValue(str, "Max");
-            // Max and Min stay 0 when missing or not an integer.
-            if (int.TryParse(value, out valueint))
-                par._Max = valueint;
-            value = GetParameterValue(str, "Min");
-            if (int.TryParse(value, out valueint))
-                par._Min = valueint;
-            value = GetParameterValue(str, "Question");
-            par._Question = value;
+            par.Line = str;
+            try
+            {
+                value = GetParameterValue(str, "Name");
+                par._Name = value;
+                value = GetParameterValue(str, "Value");
+                par.Value = value;
+                value = GetParameterValue(str, "Max");
+                // Max and Min stay 0 when missing or not an integer.
+                if (int.TryParse(value, out valueint))
+                    par._Max = valueint;
+                value = GetParameterValue(str, "Min");
+                if (int.TryParse(value, out valueint))
+                    par._Min = valueint;
+                value = GetParameterValue(str, "Question");
+                par._Question = value;
+            }
+            catch
+            {
+                return null;
+            }
             try
             {
                 value = GetParameterValue(str, "ParameterType");
@@ -121,8 +126,8 @@ namespace DBManager
 
         /// <summary>
         /// Returns the text between the first "=" and the first ";" after the first match of
-        /// ValueName, or up to the end marker when no ";" follows. With "Name=Qtd;Max=10", "Max"
-        /// gives "10". An absent name gives "".
+        /// ValueName, or up to the end marker when no ";" comes before it. With "Name=Qtd;Max=10",
+        /// "Max" gives "10". An absent name gives "".
         /// </summary>
         private static string GetParameterValue(string ParString, string ValueName)
         {
@@ -131,7 +136,7 @@ namespace DBManager
                 return "";
             int initpos = ParString.IndexOf("=", I);
             int endpos = ParString.IndexOf(";", I);
-            if (endpos == -1)
+            if (endpos == -1 || endpos > ParString.IndexOf(EndParameterDelimiter))
                 endpos = ParString.IndexOf(EndParameterDelimiter);
             if (initpos < 0 || endpos < 0 || initpos > endpos)
                 throw new Exception("Erro nos Parametros");

@@ -70,6 +70,9 @@ namespace DBManager
             {
                 components.Dispose();
             }
+            // The animator would otherwise keep this control's Repaint.
+            if (disposing && System.Drawing.ImageAnimator.CanAnimate(_Gif))
+                System.Drawing.ImageAnimator.StopAnimate(_Gif, this.Repaint);
             base.Dispose(disposing);
         }
 

@@ -577,7 +577,7 @@ namespace DBManager
             // 
             // Main
             // 
-            this.AcceptButton = this.btnCancel;
+            this.AcceptButton = this.btnOk;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;

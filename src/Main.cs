@@ -61,11 +61,11 @@ namespace DBManager
 
         private void txtPath_TextChanged(object sender, EventArgs e)
         {
-            // In folder mode the button is enabled only when the folder holds at least one .sql
-            // file. In file mode the file must exist.
+            // In folder mode the button is enabled only when the folder exists and holds at least
+            // one .sql file. In file mode the file must exist.
             btnExecute.Enabled = !String.IsNullOrEmpty(txtPath.Text) &&
                         ((chbFicheiro.Checked && File.Exists(txtPath.Text)) ||
-                        (chbPasta.Checked && Directory.GetFiles(txtPath.Text, "*.sql").Length != 0));
+                        (chbPasta.Checked && Directory.Exists(txtPath.Text) && Directory.GetFiles(txtPath.Text, "*.sql").Length != 0));
         }
 
         private void DB_ErrorMessage(DateTime Data, string Message)
@@ -174,9 +174,7 @@ namespace DBManager
                 // For example, "copia.bak" becomes "<executable folder>\copia.bak".
                 if (txtBackupPath.Text.IndexOf(":") == -1)
                     txtBackupPath.Text = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), txtBackupPath.Text);
-                WorkerThread = new System.Threading.Thread(DoBackup);
-
-                Work();
+                Work(new System.Threading.Thread(DoBackup));
                 btnBackup.Enabled = true;
                 txtBackupPath.Enabled = true;
             }
@@ -192,47 +190,62 @@ namespace DBManager
             });
             FtpClient FTP = null;
             Result result;
+            bool ftp = false, zip = false;
+            string path = "", server = "", user = "", password = "";
+            // The choices are read once, on the UI thread, so that one changed while the backup
+            // runs can't mix with the others.
+            this.Invoke(new MethodInvoker(delegate()
+            {
+                ftp = chkFTP.Checked;
+                zip = chkZIP.Checked;
+                path = txtBackupPath.Text;
+                server = txtFtpServer.Text;
+                user = txtUser.Text;
+                password = txtPassword.Text;
+            }));
             // A failed connection check only shows an error. The backup still runs and the upload
             // is attempted later.
-            if (chkFTP.Checked)
+            if (ftp)
             {
-                FTP = new FtpClient(txtFtpServer.Text, txtUser.Text, txtPassword.Text);
+                FTP = new FtpClient(server, user, password);
                 result = FTP.Check();
                 if (result.NotOk)
                     Msg.ShowError("Erro a ligar ao ftp:" + result.Message);
             }
-            if (DB.BackUp(txtBackupPath.Text))
+            if (DB.BackUp(path))
             {
                 // Choosing FTP also forces compression. The FtpClient is created here if the FTP
                 // check above did not create it, because Zip is one of its methods.
-                if (chkZIP.Checked || chkFTP.Checked)
+                if (zip || ftp)
                 {
                     if (FTP == null)
-                        FTP = new FtpClient(txtFtpServer.Text, txtUser.Text, txtPassword.Text);
-                    result = FTP.Zip(txtBackupPath.Text);
+                        FTP = new FtpClient(server, user, password);
+                    result = FTP.Zip(path);
                     if (result.NotOk)
                     {
                         gifBox1.Stop();
                         Msg.ShowError(result.Message);
+                        this.Invoke(mi);
                         return;
                     }
                     // The uncompressed backup is deleted only after Zip reports success.
-                    File.Delete(txtBackupPath.Text);
+                    File.Delete(path);
                 }
-                if (chkFTP.Checked)
+                if (ftp)
                 {
                     // This uploads the file at the same path text used for the backup.
-                    result = FTP.Upload(txtBackupPath.Text);
+                    result = FTP.Upload(path);
                     if (result.NotOk)
                     {
                         gifBox1.Stop();
                         Msg.ShowError(result.Message);
+                        this.Invoke(mi);
                         return;
                     }
                     // Server and user are saved only after a successful upload. The password is
                     // never saved.
-                    Properties.Settings.Default.PropertyValues["FtpServer"].PropertyValue = txtFtpServer.Text;
-                    Properties.Settings.Default.PropertyValues["FtpUser"].PropertyValue = txtUser.Text;
+                    Properties.Settings.Default.PropertyValues["FtpServer"].PropertyValue = server;
+                    Properties.Settings.Default.PropertyValues["FtpUser"].PropertyValue = user;
                     Properties.Settings.Default.Save();
                 }
                 gifBox1.Stop();
@@ -249,9 +262,10 @@ namespace DBManager
 
         private void btnRestoreFile_Click(object sender, EventArgs e)
         {
-            sfdBackup.Filter = "Backup(*.bak)|*.bak";
-            sfdBackup.DefaultExt = "BAK";
             OpenFileDialog ofd = new OpenFileDialog();
+            // A compressed backup (.zip) can be restored too.
+            ofd.Filter = "Backup(*.bak)|*.bak|Zip(*.zip)|*.zip";
+            ofd.DefaultExt = "BAK";
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 txtRestorePath.Text = ofd.FileName;
@@ -263,8 +277,7 @@ namespace DBManager
             this.Cursor = Cursors.WaitCursor;
             btnRestore.Enabled = false;
             txtRestorePath.Enabled = false;
-            WorkerThread = new System.Threading.Thread(DoRestore);
-            Work();
+            Work(new System.Threading.Thread(DoRestore));
         }
 
         private void DoRestore()
@@ -333,21 +346,20 @@ namespace DBManager
             {
                 // Folder mode passes the path as the thread argument. It uses its own start logic
                 // instead of Work, because Work starts the thread without an argument.
-                WorkerThread = new System.Threading.Thread(DoExecuteFolder);
+                System.Threading.Thread worker = new System.Threading.Thread(DoExecuteFolder);
                 btnExecute.Enabled = false;
                 btnSelectSript.Enabled = false;
                 gifBox1.Run();
-                if (WorkerThread.ThreadState == System.Threading.ThreadState.Running)
+                if (WorkerThread != null && WorkerThread.IsAlive)
                     Msg.ShowError("Já Existe um Processo a Decorrer Por Favor Aguarde");
                 else
-                    WorkerThread.Start(txtPath.Text);
+                    (WorkerThread = worker).Start(txtPath.Text);
             }
             else
             {
-                WorkerThread = new System.Threading.Thread(DoExecute);
                 btnExecute.Enabled = false;
                 btnSelectSript.Enabled = false;
-                Work();
+                Work(new System.Threading.Thread(DoExecute));
             }
             btnSelectSript.Enabled = true;
         }
@@ -374,14 +386,14 @@ namespace DBManager
             btnSelectSript.Enabled = true;
         }
 
-        private void Work()
+        private void Work(System.Threading.Thread worker)
         {
             gifBox1.Run();
-            // This only blocks a new start while the previous worker's state is Running.
-            if (WorkerThread.ThreadState == System.Threading.ThreadState.Running)
+            // The worker starts, and becomes WorkerThread, only when the previous one has ended.
+            if (WorkerThread != null && WorkerThread.IsAlive)
                 Msg.ShowError("Já Existe um Processo a Decorrer Por Favor Aguarde");
             else
-                WorkerThread.Start();
+                (WorkerThread = worker).Start();
         }
 
 
@@ -496,7 +508,11 @@ namespace DBManager
                     // skipped.
                     if ((ScriptInfo.Compare(info2, current) > 0) &&
                         (!DB.ExecuteScript(info2.FilePath, false)))
+                    {
+                        gifBox1.Stop();
+                        this.Invoke(new Sub(() => this.btnExecute.Enabled = true));
                         return;
+                    }
                 }
                 Report("Operação concluída.");
                 // This runs on the worker thread, so the progress bar and animation are updated
@@ -505,11 +521,13 @@ namespace DBManager
                 {
                     this.mioProgressBar1.Value = this.mioProgressBar1.Maximum;
                     this.gifBox1.Stop();
+                    this.btnExecute.Enabled = true;
                 }));
             }
             else
             {
                 gifBox1.Stop();
+                this.Invoke(new Sub(() => this.btnExecute.Enabled = true));
                 Report("Não existem scripts válidos para executar.");
             }
         }

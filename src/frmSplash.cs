@@ -168,7 +168,10 @@ namespace DBManager
 
         private void RunApp()
         {
-            // The form is hidden, not closed; OnSplash handlers carry on.
+            // The form is hidden, not closed; OnSplash handlers carry on. Only the first of the
+            // Ctrl presses and the timer's tick does this.
+            if (!Visible)
+                return;
             Visible = false;
             RaiseOnSplash();
         }

@@ -49,7 +49,7 @@ namespace DBManager.Tests
         {
             string path = Script(
                 "CREATE TABLE Config (Chave text, Valor text)\r\nGO\r\n" +
-                "INSERT INTO Config VALUES ('Pasta', '<@ParametroMicroIO@>Name=Pasta;Question=Pasta dos documentos;ParameterType=Folder</@ParametroMicroIO@>')\r\n" +
+                "INSERT INTO Config VALUES ('Pasta', '<@ParametroMicroIO@>Name=Pasta;ParameterType=Folder;Question=Pasta dos documentos</@ParametroMicroIO@>');\r\n" +
                 "  go  \r\nINSERT INTO Config VALUES ('Fim', 'x')\r\n");
             List<string> questions = new List<string>();
             List<int> progress = new List<int>();

@@ -64,6 +64,9 @@ namespace DBManager.Classes
                 {
                     string line = text;
                     DbParameter par = DbParameter.Parse(line);
+                    // Parse gives null also for a placeholder that it can't read.
+                    if (par == null && DbParameter.HaveParameters(line))
+                        throw new FormatException("Erro nos Parametros");
                     if (par != null)
                     {
                         par.Value = AskValue(par);
