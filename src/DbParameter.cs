@@ -136,8 +136,9 @@ namespace DBManager
                 return "";
             int initpos = ParString.IndexOf("=", I);
             int endpos = ParString.IndexOf(";", I);
-            if (endpos == -1 || endpos > ParString.IndexOf(EndParameterDelimiter))
-                endpos = ParString.IndexOf(EndParameterDelimiter);
+            int endmarker = ParString.IndexOf(EndParameterDelimiter);
+            if (endpos == -1 || endpos > endmarker)
+                endpos = endmarker;
             if (initpos < 0 || endpos < 0 || initpos > endpos)
                 throw new Exception("Erro nos Parametros");
             int length = endpos - initpos;
