@@ -500,14 +500,14 @@ namespace DBManager
 
             if (list.Count > 0)
             {
-                foreach (ScriptInfo info2 in list)
+                foreach (ScriptInfo script in list)
                 {
                     // Because of the short-circuit, ExecuteScript runs only for scripts that
                     // compare newer than the installed version. The first script that fails ends
                     // the whole run, so the completion report and the full progress bar are
                     // skipped.
-                    if ((ScriptInfo.Compare(info2, current) > 0) &&
-                        (!DB.ExecuteScript(info2.FilePath, false)))
+                    if ((ScriptInfo.Compare(script, current) > 0) &&
+                        (!DB.ExecuteScript(script.FilePath, false)))
                     {
                         gifBox1.Stop();
                         this.Invoke(new Sub(() => this.btnExecute.Enabled = true));
