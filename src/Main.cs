@@ -417,7 +417,6 @@ namespace DBManager
             dgvReport.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             // The first grid column holds DateTime.Now and shows only the time of day.
             dgvReport.Columns[0].DefaultCellStyle.Format = "HH:mm:ss";
-            System.Drawing.Image loading = Properties.Resources.loading;
             txtFtpServer.Text = Properties.Settings.Default.FtpServer;
             txtUser.Text = Properties.Settings.Default.FtpUser;
         }
