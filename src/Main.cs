@@ -109,13 +109,13 @@ namespace DBManager
             return ShowFolder(par.Question);
         }
 
-        delegate string ShowFolderDelegate(string q);
-        string ShowFolder(string p)
+        delegate string ShowFolderDelegate(string question);
+        string ShowFolder(string question)
         {
             if (!this.InvokeRequired)
             {
                 FolderBrowserDialog folder = new FolderBrowserDialog();
-                folder.Description = p;
+                folder.Description = question;
                 // The dialog reopens until OK is chosen with a non-empty folder that exists.
                 // Cancel never leaves this loop.
                 while (!((folder.ShowDialog() == DialogResult.OK) && Directory.Exists(folder.SelectedPath)) || folder.SelectedPath == "")
@@ -125,7 +125,7 @@ namespace DBManager
             }
             // ParameterNeeded can be raised from the worker thread, so the dialog is re-entered on
             // the UI thread and its result is returned through Invoke.
-            return (string)this.Invoke(new ShowFolderDelegate(ShowFolder), p);
+            return (string)this.Invoke(new ShowFolderDelegate(ShowFolder), question);
         }
 
         private void Report(string msg)
@@ -448,9 +448,9 @@ namespace DBManager
             btnRestore.Icone = MicroIO.Resources.Resources.GetIcon("icon_database_restore");
         }
 
-        private Icon GetImage(string p)
+        private Icon GetImage(string name)
         {
-            return MicroIO.Resources.Resources.GetIcon(p);
+            return MicroIO.Resources.Resources.GetIcon(name);
         }
 
         private void InitEvents()
