@@ -131,11 +131,11 @@ namespace DBManager
         /// </summary>
         private static string GetParameterValue(string ParString, string ValueName)
         {
-            int I = ParString.IndexOf(ValueName);
-            if (I < 0)
+            int namepos = ParString.IndexOf(ValueName);
+            if (namepos < 0)
                 return "";
-            int initpos = ParString.IndexOf("=", I);
-            int endpos = ParString.IndexOf(";", I);
+            int initpos = ParString.IndexOf("=", namepos);
+            int endpos = ParString.IndexOf(";", namepos);
             int endmarker = ParString.IndexOf(EndParameterDelimiter);
             if (endpos == -1 || endpos > endmarker)
                 endpos = endmarker;
